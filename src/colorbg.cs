@@ -7,8 +7,7 @@ public class colorbg : MonoBehaviour
     void Start () // Use this for initialization
     {
  
-        // The array needs at least 19 entries; a shorter one makes this index throw.
-        GetComponent<Renderer>().material.color = colors[Random.Range(0,19)]; // Random.Range(0,19) returns an int between 0 and 18
+        GetComponent<Renderer>().material.color = colors[Random.Range(0,colors.Length)]; // Random.Range(0,colors.Length) returns an int between 0 and colors.Length - 1
         // Get the renderer for this object and change its color to a random element of the color array.
     }
 }
