@@ -75,13 +75,13 @@ public static class Program
         Console.WriteLine($"banner {banner.adUnitId}, {banner.size}, {banner.position}, shown: {banner.shown}");
         Console.WriteLine($"background colour: {Scenes.Background(new Color(1, 0, 0), new Color(0, 1, 0), new Color(0, 0, 1)).GetComponent<Renderer>().material.color}");
         var praise = new[] { player.good, player.perfect, player.wonderful };
+        var audio = player.GetComponent<AudioSource>();
         for (int frame = 1; Application.loadedLevelName == "Touchpad Camera"; frame++)
         {
             var before = Array.ConvertAll(praise, p => p.activeSelf);
             if (hits) Scenes.Hit(player, frame % 10 == 0 ? "puanver" : "puanver" + frame % 10);
             if (hits && frame % 150 == 0) Scenes.Hit(player, "cubuk");
             Scenes.Frame(player, 0.02f);
-            var audio = player.GetComponent<AudioSource>();
             if (audio.isPlaying) Console.WriteLine("gunshot played");
             audio.isPlaying = false;
             for (int i = 0; i < 3; i++)
