@@ -12,6 +12,7 @@ public class puan : MonoBehaviour {
     public Text leveltxt;
     public float timeLeft = 10;
     public Text timetext;
+    private int lastScore;
     // Use this for initialization
     void Start () {
         // A missing key reads as 0; clamping keeps the level at 1 or above.
@@ -58,21 +59,21 @@ public class puan : MonoBehaviour {
         }
        // Exact equality works because scores start at 0, only rise in steps of 50, and each
        // milestone is a multiple of 50.
-       if (score==5000)
+       if (score==5000 && score != lastScore)
         {
             TemperatureTest();
             good.SetActive(true);
             StartCoroutine(goodjob());
         }
 
-        if (score == 10000)
+        if (score == 10000 && score != lastScore)
         {
             TemperatureTest ();
             perfect.SetActive(true);
             StartCoroutine(perfectim());
         }
 
-        if (score == 15000)
+        if (score == 15000 && score != lastScore)
         {
             TemperatureTest();
             wonderful.SetActive(true);
@@ -87,6 +88,7 @@ public class puan : MonoBehaviour {
             PlayerPrefs.SetInt("level", level);
             Application.LoadLevel("succes");
         }
+        lastScore = score;
     }
 
     /// <summary>
@@ -103,7 +105,7 @@ public class puan : MonoBehaviour {
         if (level >= 30) { timeLeft = 5; }
         if (level >= 50) { timeLeft = 4; }
         if (level >= 100) { timeLeft = 3; }
-        if (level >= 150) { timeLeft = 3.5F; }
+        if (level >= 150) { timeLeft = 3; }
         if (level >= 200) { timeLeft = 3; }
         if (level >= 250) { timeLeft = 2.7F; }
         if (level >= 300) { timeLeft = 2.5F; }

@@ -17,6 +17,10 @@ public class reklam : MonoBehaviour {
 
     }
 
+    void OnDestroy () {
+        banner.Destroy();
+    }
+
     private void RequestBanner()
     {
         string adUnitId = "YOUR_AD_UNIT_ID";

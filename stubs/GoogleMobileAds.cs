@@ -25,5 +25,6 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request) => this.request = request;
         public void Show() => shown = true;
+        public void Destroy() => shown = false;
     }
 }

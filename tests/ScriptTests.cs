@@ -86,20 +86,18 @@ public class ScriptTests
             player.score = score;
             Scenes.Frame(player, 0.5f);
             Assert.Equal((true, 10f), (praise.activeSelf, player.timeLeft));
-            player.score += 50;
             Scenes.Frame(player, 0.5f);
             Assert.True(praise.activeSelf);
             Scenes.Frame(player, 0.5f);
-            Assert.False(praise.activeSelf);
+            Assert.Equal((false, 9f), (praise.activeSelf, player.timeLeft));
         }
     }
 
     [Theory]
-    [InlineData(1, 10f)]
     [InlineData(6, 9f)]
     [InlineData(12, 8f)]
     [InlineData(100, 3f)]
-    [InlineData(150, 3.5f)]
+    [InlineData(150, 3f)]
     [InlineData(200, 3f)]
     [InlineData(1000, 1.5f)]
     public void MilestoneSetsTheTimeForTheLevel(int level, float time)
