@@ -61,21 +61,21 @@ public class puan : MonoBehaviour {
        // milestone is a multiple of 50.
        if (score==5000 && score != lastScore)
         {
-            TemperatureTest();
+            SetTimeForLevel();
             good.SetActive(true);
             StartCoroutine(goodjob());
         }
 
         if (score == 10000 && score != lastScore)
         {
-            TemperatureTest ();
+            SetTimeForLevel ();
             perfect.SetActive(true);
             StartCoroutine(perfectim());
         }
 
         if (score == 15000 && score != lastScore)
         {
-            TemperatureTest();
+            SetTimeForLevel();
             wonderful.SetActive(true);
             StartCoroutine(wonderfulum());
         }
@@ -95,7 +95,7 @@ public class puan : MonoBehaviour {
     /// Checks run in ascending order and later ones overwrite earlier ones, so the highest
     /// threshold met wins: level 12 gets 9, then 8.
     /// </summary>
-    void TemperatureTest()
+    void SetTimeForLevel()
     {
         if (level <= 5) { timeLeft = 10; }
         if (level >= 6) { timeLeft = 9; }
